@@ -2,6 +2,11 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class SoundObjectManager : MonoBehaviour {
+	public static SoundObjectManager instance;
+	public float minSpeedToParticle;
+	public float minSpeedSound;
+	public float maxSpeedSound;
+
 	public SoundObjectManager() {
 		minSpeedToParticle = 3;
 		minSpeedSound = 2;

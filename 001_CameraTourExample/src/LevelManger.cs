@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelManger : MonoBehaviour {
+
+	public GameObject[] TraficAiTruck;
+}
