@@ -20,7 +20,6 @@ public class ChangeCameraSlow : MonoBehaviour {
 			   
 
 
-			float temp = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCC_CameraOrbit> ().x;
                 // Rot2 stays true only while the slow orbit view runs.
                 Rot2 = true;
 				// Invoke runs on scaled time, so at 0.4 the 3-second delay lasts 7.5 real seconds.

@@ -19,7 +19,6 @@ public class ChangeSetting : MonoBehaviour {
 			   
 
 
-			float temp = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCC_CameraOrbit> ().x;
                 // Rot is true only during the slow orbit window.
                 Rot = true;
 				// Invoke uses scaled time, so at 0.4 this waits 7.5 real seconds.
