@@ -21,7 +21,7 @@ public class CountBottle : MonoBehaviour {
 		{
 			GlobalScripts.countBottle ++;
 			// Counted on exit; text shows the count over this level's Total, e.g. 3 / 10.
-			show.text= string.Empty+GlobalScripts.countBottle+" / "+ChangeSetting.Total[GlobalScripts.CurrLevelIndex];
+			show.text= GlobalScripts.countBottle+" / "+ChangeSetting.Total[GlobalScripts.CurrLevelIndex];
 		}
 	}
 }
