@@ -66,7 +66,7 @@ public class ChangeCameraSlow : MonoBehaviour {
 		//mall level
 		if (GlobalScripts.CurrLevelIndex == 0) {
 			
-			if (GlobalScripts.countBottle >= 8) {
+			if (GlobalScripts.countBottle >= Total[0]) {
 				ClearLeavel ();
 			} else {
 			
@@ -78,7 +78,7 @@ public class ChangeCameraSlow : MonoBehaviour {
 		//hospital
 		if (GlobalScripts.CurrLevelIndex == 1) {
 			
-			if (GlobalScripts.countBottle >= 9) {
+			if (GlobalScripts.countBottle >= Total[1]) {
 				ClearLeavel ();
 			} else {
 				
@@ -88,7 +88,7 @@ public class ChangeCameraSlow : MonoBehaviour {
 		}
 		//park lift
 		if (GlobalScripts.CurrLevelIndex == 2) {
-			if (GlobalScripts.countBottle >= 23) {
+			if (GlobalScripts.countBottle >= Total[2]) {
 				ClearLeavel ();
 			} else {
 
@@ -98,7 +98,7 @@ public class ChangeCameraSlow : MonoBehaviour {
 		}
 		//park bridge
 		if (GlobalScripts.CurrLevelIndex == 3) {
-			if (GlobalScripts.countBottle >= 11) {
+			if (GlobalScripts.countBottle >= Total[3]) {
 				ClearLeavel ();
 			} else {
 
@@ -108,7 +108,7 @@ public class ChangeCameraSlow : MonoBehaviour {
 		}
 		//park brko
 		if (GlobalScripts.CurrLevelIndex == 4) {
-			if (GlobalScripts.countBottle >= 9) {
+			if (GlobalScripts.countBottle >= Total[4]) {
 				ClearLeavel ();
 			} else {
 
@@ -118,7 +118,7 @@ public class ChangeCameraSlow : MonoBehaviour {
 		}
 		//penat
 		if (GlobalScripts.CurrLevelIndex == 5) {
-			if (GlobalScripts.countBottle >= 3) {
+			if (GlobalScripts.countBottle >= Total[5]) {
 				ClearLeavel ();
 			} else {
 
@@ -128,7 +128,7 @@ public class ChangeCameraSlow : MonoBehaviour {
 		}
 		//sarpentine
 		if (GlobalScripts.CurrLevelIndex == 6) {
-			if (GlobalScripts.countBottle >= 2) {
+			if (GlobalScripts.countBottle >= Total[6]) {
 				ClearLeavel ();
 			} else {
 
@@ -140,7 +140,7 @@ public class ChangeCameraSlow : MonoBehaviour {
 		//Desert
 		if (GlobalScripts.CurrLevelIndex == 7) {
 			
-			if (GlobalScripts.countBottle >= 15) {
+			if (GlobalScripts.countBottle >= Total[7]) {
 				ClearLeavel ();
 			} else {
 
@@ -151,7 +151,7 @@ public class ChangeCameraSlow : MonoBehaviour {
 
 		//Temp
 		if (GlobalScripts.CurrLevelIndex == 8) {
-			if (GlobalScripts.countBottle >= 14) {
+			if (GlobalScripts.countBottle >= Total[8]) {
 				ClearLeavel ();
 			} else {
 
@@ -163,7 +163,7 @@ public class ChangeCameraSlow : MonoBehaviour {
 		//snowy
 		if (GlobalScripts.CurrLevelIndex == 9) {
 			
-			if (GlobalScripts.countBottle >= 30) {
+			if (GlobalScripts.countBottle >= Total[9]) {
 				ClearLeavel ();
 			} else {
 

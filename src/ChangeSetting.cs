@@ -61,7 +61,7 @@ public class ChangeSetting : MonoBehaviour {
 		//mall level
 		if (GlobalScripts.CurrLevelIndex == 0) {
 			
-			if (GlobalScripts.countBottle >= 8) {
+			if (GlobalScripts.countBottle >= Total[0]) {
 				ClearLeavel ();
 			} else {
 			
@@ -73,7 +73,7 @@ public class ChangeSetting : MonoBehaviour {
 			//hospital
 		if (GlobalScripts.CurrLevelIndex == 1) {
 			
-			if (GlobalScripts.countBottle >= 9) {
+			if (GlobalScripts.countBottle >= Total[1]) {
 				ClearLeavel ();
 			} else {
 				
@@ -84,7 +84,7 @@ public class ChangeSetting : MonoBehaviour {
 			//park lift
 		if (GlobalScripts.CurrLevelIndex == 2) {
 			// This level needs at least 23 bottles, and exactly 23 clears it.
-			if (GlobalScripts.countBottle >= 23) {
+			if (GlobalScripts.countBottle >= Total[2]) {
 				ClearLeavel ();
 			} else {
 
@@ -94,7 +94,7 @@ public class ChangeSetting : MonoBehaviour {
 		}
 			//park bridge
 		if (GlobalScripts.CurrLevelIndex == 3) {
-			if (GlobalScripts.countBottle >= 11) {
+			if (GlobalScripts.countBottle >= Total[3]) {
 				ClearLeavel ();
 			} else {
 
@@ -104,7 +104,7 @@ public class ChangeSetting : MonoBehaviour {
 		}
 			//park brko
 		if (GlobalScripts.CurrLevelIndex == 4) {
-			if (GlobalScripts.countBottle >= 9) {
+			if (GlobalScripts.countBottle >= Total[4]) {
 				ClearLeavel ();
 			} else {
 
@@ -114,7 +114,7 @@ public class ChangeSetting : MonoBehaviour {
 		}
 			//penat
 		if (GlobalScripts.CurrLevelIndex == 5) {
-			if (GlobalScripts.countBottle >= 3) {
+			if (GlobalScripts.countBottle >= Total[5]) {
 				ClearLeavel ();
 			} else {
 
@@ -124,7 +124,7 @@ public class ChangeSetting : MonoBehaviour {
 		}
 			//sarpentine
 		if (GlobalScripts.CurrLevelIndex == 6) {
-			if (GlobalScripts.countBottle >= 2) {
+			if (GlobalScripts.countBottle >= Total[6]) {
 				ClearLeavel ();
 			} else {
 
@@ -136,7 +136,7 @@ public class ChangeSetting : MonoBehaviour {
 		//Desert
 		if (GlobalScripts.CurrLevelIndex == 7) {
 			
-			if (GlobalScripts.countBottle >= 15) {
+			if (GlobalScripts.countBottle >= Total[7]) {
 				ClearLeavel ();
 			} else {
 
@@ -147,7 +147,7 @@ public class ChangeSetting : MonoBehaviour {
 
 			//Temp
 		if (GlobalScripts.CurrLevelIndex == 8) {
-			if (GlobalScripts.countBottle >= 14) {
+			if (GlobalScripts.countBottle >= Total[8]) {
 				ClearLeavel ();
 			} else {
 
@@ -159,7 +159,7 @@ public class ChangeSetting : MonoBehaviour {
 			//snowy
 		if (GlobalScripts.CurrLevelIndex == 9) {
 			
-			if (GlobalScripts.countBottle >= 30) {
+			if (GlobalScripts.countBottle >= Total[9]) {
 				ClearLeavel ();
 			} else {
 
