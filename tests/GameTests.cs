@@ -11,9 +11,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test plays on a fresh level scene, built as the example builds it.
-public class JobTests
+public class GameTests
 {
-	public JobTests()
+	public GameTests()
 	{
 		GlobalScripts.Try = 0;
 		GlobalScripts.countBottle = 0;
